@@ -1,0 +1,158 @@
+using System;
+using UnityEngine;
+
+public class EnemyAI : MonoBehaviour
+{
+
+    private bool IsFiring;
+
+    private float next;
+    private float current;
+
+    private float nextFire;
+    private float currentFire;
+
+    public float rotation;
+    public Transform[] target;
+
+    public RaycastHit hit;
+
+    public int bulletHits;
+    public bool isDestroy;
+
+    public int indexes;
+
+    public EnemyMuzzulFlash other;
+
+    private GameObject hitTarget;
+    public float playerHealthDecreaseValue;
+
+    public EnemyAI()
+    {
+        next = 0.01f;
+        current = 15.0f;
+
+        nextFire = 0.01f;
+        currentFire = 0.05f;
+
+        rotation = 8;
+        bulletHits = 3;
+    }
+
+    // Use this for initialization
+    public void Start()
+    {
+        isDestroy = false;
+        indexes = (UnityEngine.Random.Range(0, 4));
+
+    }
+
+    // Update is called once per frame
+    public void Update()
+    {
+
+        hitTarget = GameObject.Find("CameraPivot");
+
+
+        EnemiesBehaviour();
+
+    }
+
+    public void EnemyBodyShot()
+    {
+        if (isDestroy == false)
+        {
+
+            // Body hits count down from three; only the shot that reaches exactly zero kills and
+            // updates the wave counter.
+            bulletHits--;
+            if (bulletHits == 0)
+            {       
+                GetComponent<NavMeshAgent>().enabled = false;
+                isDestroy = true;
+                // The guard keeps the wave counter from going negative, which would stop
+                // PlayerController from ever starting the next wave.
+                if (StartWaves.EnemiesCounter > 0)
+                {
+                    StartWaves.EnemiesCounter--;
+                }
+                animation.Play("MG_Die_on_belt");
+                Destroy(transform.gameObject, 3);
+            }
+            Debug.Log("I m Body" + bulletHits);
+        }
+
+    }
+
+    /// <summary>
+    /// A head shot kills at once but leaves the wave counter unchanged.
+    /// </summary>
+    public void EnemyHeadShot()
+    {
+        if (isDestroy == false)
+        {
+            Debug.Log("I m Head");
+            isDestroy = true;
+            animation.Play("MG_Die_on_belt");
+            Destroy(transform.gameObject, 3);
+        }
+
+    }
+
+    public void EnemiesBehaviour()
+    {
+        if (isDestroy == false)
+        {
+            NavMeshAgent agent = gameObject.GetComponent<NavMeshAgent>();
+            // indexes picks one of four targets, so target must hold at least four entries.
+            agent.SetDestination(target[indexes].transform.position);
+            // The enemy only aims and fires once it has nearly stopped at its chosen point.
+            if ((agent.velocity.magnitude < 0.2f) && IsFiring == false)
+            {
+                transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(hitTarget.transform.position - transform.position), (rotation * Time.deltaTime));
+                if (Time.time > nextFire)
+                {
+                    other.enemyMuzzulFlash = true;
+                    // With currentFire at 0.05 an enemy can fire about twenty raycasts a second,
+                    // each taking playerHealthDecreaseValue from the bar.
+                    nextFire = Time.time + currentFire;
+                    Vector3 fwd = new Vector3(gameObject.transform.position.x, 1.2f, gameObject.transform.position.z);
+                    if (Physics.Raycast(fwd, gameObject.transform.forward, out hit, Mathf.Infinity))
+                    {
+                        if (hit.transform.tag == "Player")
+                        {
+                            // Damage stops near zero so the bar stays just above the death
+                            // threshold checked by PlayerController.
+                            if (PlayerController.playerHealtBarWidht > 0.06f)
+                            {
+                                PlayerController.playerHealtBarWidht = PlayerController.playerHealtBarWidht - playerHealthDecreaseValue;
+                            }
+                        }
+                        Debug.DrawLine(fwd, hit.point, Color.red);
+                    }
+                }
+                // Every 15 seconds the enemy picks a new target point and runs again.
+                if (Time.time > next)
+                {
+                    IsFiring = true;
+                    indexes = (UnityEngine.Random.Range(0, 4));
+                    next = Time.time + current;
+                    animation.Play("MRG_Run");
+                }
+                if (animation["Fire_standing"].enabled == false)
+                {
+                    animation["Fire_standing"].speed = 6;
+                    animation.Play("Fire_standing");
+                }
+
+            }
+            else
+            {
+                animation.Play("MRG_Run");
+                IsFiring = false;
+            }
+        }
+
+    }
+
+}

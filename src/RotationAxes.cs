@@ -1,0 +1,15 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public enum RotationAxes
+{
+	/// <summary>
+	/// Unity serializes enum fields as numbers; renumbering changes saved settings.
+	/// </summary>
+	MouseXAndY = 0,
+	MouseX = 1,
+	MouseY = 2,
+}
