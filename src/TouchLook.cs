@@ -48,7 +48,7 @@ public class TouchLook : MonoBehaviour {
                         // time. By default pitch is negated, so dragging up tilts the view up.
                         rotationZ = delta.x * sensitivityX * Time.deltaTime;
 
-                        rotationZ = (invertX == false) ? rotationZ * 1 : rotationZ;
+                        rotationZ = (invertX == false) ? rotationZ * 1 : rotationZ * -1;
                         rotationX = delta.y * sensitivityY * Time.deltaTime;
 
                         rotationX = (invertY == false) ? rotationX * -1 : rotationX;

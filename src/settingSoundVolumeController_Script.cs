@@ -60,7 +60,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour
 		}
 		else
 		{
-			this.progressBarWidth_Sound = 30;
+			this.progressBarWidth_Sound = 300;
 		}
 		this.progressBarWidth_FX = ((!PlayerPrefs.HasKey("progressBarWidth_FX"))? 300 : PlayerPrefs.GetInt("progressBarWidth_FX"));
 		this.startUpSoundController = (StartUpSoundController_Script)UnityEngine.Object.FindObjectOfType(typeof(StartUpSoundController_Script));
