@@ -24,7 +24,6 @@ namespace UnityEngine
     // Positions in pixels from the bottom-left of the screen.
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position, deltaPosition;
         public TouchPhase phase;
     }
