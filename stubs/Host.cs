@@ -115,7 +115,7 @@ namespace UnityEngine
                 Debug.LogError("Level " + index + " couldn't be loaded because it is not in the build list");
                 return;
             }
-            foreach (var g in GameObject.scene.ToList()) Kill(g);
+            foreach (var g in GameObject.scene.Where(g => g.transform.parent == null).ToList()) Kill(g);
             Routine.all.Clear();
             doomed.Clear();
             touching.Clear();
