@@ -85,7 +85,7 @@ public class EnemyAI : MonoBehaviour
     }
 
     /// <summary>
-    /// A head shot kills at once but leaves the wave counter unchanged.
+    /// A head shot kills at once and, like the third body shot, updates the wave counter.
     /// </summary>
     public void EnemyHeadShot()
     {
@@ -93,6 +93,10 @@ public class EnemyAI : MonoBehaviour
         {
             Debug.Log("I m Head");
             isDestroy = true;
+            if (StartWaves.EnemiesCounter > 0)
+            {
+                StartWaves.EnemiesCounter--;
+            }
             animation.Play("MG_Die_on_belt");
             Destroy(transform.gameObject, 3);
         }

@@ -154,10 +154,11 @@ public class PlayerController : MonoBehaviour
                 Vector3 raycastHitPostion = hit.point;
                 Quaternion newQuaternion = Quaternion.FromToRotation(Vector3.up, hit.normal);
 
-                // Head hits only spawn an explosion here; EnemyHeadShot is not called.
+                // The head collider sits below the enemy's object, so the head shot is sent upwards.
                 if (hit.transform.tag == "EnemyHead")
                 {
                     Instantiate(explosion, hit.point, Quaternion.identity);
+                    hit.transform.SendMessageUpwards("EnemyHeadShot");
                     Debug.DrawLine(transform.position, hit.point, Color.black);
                 }
 
@@ -218,7 +219,7 @@ public class PlayerController : MonoBehaviour
     public void PlayerDie()
     {
 
-        // Clamping to 0.05 keeps the bar width from going negative once the player is dead.
+        // Clamping to 0.05 keeps health from going negative once the player is dead.
         if (playerHealtBarWidht <= 0.05f)
         {
             playerHealtBarWidht = 0.05F;
@@ -238,8 +239,8 @@ public class PlayerController : MonoBehaviour
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
         GUI.DrawTexture(new Rect(15, 50, 250, 70), healthBarBGTexture1);
         // The bar's width is the health value minus 10, so full health draws 190 units inside the
-        // 250-wide frame.
-        GUI.DrawTexture(new Rect(70, 67, playerHealtBarWidht - 10, 23), healthBarBGTexture2);
+        // 250-wide frame; below 10 the bar is empty.
+        GUI.DrawTexture(new Rect(70, 67, Mathf.Max(0, playerHealtBarWidht - 10), 23), healthBarBGTexture2);
         GUI.Label(new Rect(originalWidth - 150, originalHeight - 264, 128, 128), currentMagzine_bulletsCount + " || " + totalBullets, bulletStyle);
         GUI.Label(new Rect(100, 120, 72, 72), "+" + cure, cureStyle);
         GUI.DrawTexture(new Rect(45, 115, 51, 51), cureTexture);

@@ -86,7 +86,7 @@ public class PlayerController_Script : MonoBehaviour {
             foreach (Touch touch in Input.touches)
             {
                 // Fire reacts when a touch begins and reload when a touch ends. Both button
-                // textures return to normal only when a touch is cancelled.
+                // textures return to normal when a touch ends or is cancelled.
                 if (touch.phase == TouchPhase.Began)
                 {
                     if (fireBtnTexture_Normal.HitTest(touch.position))
@@ -99,6 +99,8 @@ public class PlayerController_Script : MonoBehaviour {
                 }
                 else if (touch.phase == TouchPhase.Ended)
                 {
+                    fireBtnTexture_Normal.texture = fireBtnTextures[0];
+                    reloadBtnTexture_Normal.texture = reloadBtnTextures[0];
                     if (reloadBtnTexture_Normal.HitTest(touch.position))
                     {
                         reloadBtnTexture_Normal.texture = reloadBtnTextures[1];

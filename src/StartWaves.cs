@@ -45,6 +45,8 @@ public class StartWaves : MonoBehaviour {
 #endif
 
 			StartCoroutine(delayGameOver());
+			// Cleared so the game complete screen is started once, not on every frame.
+			enemyFinished = false;
 		}
 
         if (IsStartWave)

@@ -54,7 +54,7 @@ public class TouchLook : MonoBehaviour {
                         rotationX = (invertY == false) ? rotationX * -1 : rotationX;
                         //this is used to make the player move in the X-Axis properly from 0-90
                         if ((transform.eulerAngles.y <= 90) || (transform.eulerAngles.y >= 270))
-                            transform.localEulerAngles += new Vector3(rotationX, rotationZ, 0);
+                            transform.localEulerAngles += new Vector3(0, rotationZ, 0);
 
                         // eulerAngles comes back in 0..360, so -10 degrees reads as 350. Yaw that
                         // passes 90 is set to 89.9, and yaw between 180 and 270 is set to 270.1.
@@ -76,7 +76,7 @@ public class TouchLook : MonoBehaviour {
 
                         //this is used to make the player move in the X-Axis properly from 0-45
                         if ((transform.eulerAngles.x <= 45) || (transform.eulerAngles.x >= 315))
-                            transform.localEulerAngles += new Vector3(rotationX, rotationZ, 0);
+                            transform.localEulerAngles += new Vector3(rotationX, 0, 0);
 
                         //this is used to make the player remain in the x-axis in between 45-180  
                         if (transform.eulerAngles.x > 45 && transform.eulerAngles.x < 180)

@@ -140,6 +140,7 @@ namespace UnityEngine
     {
         public const float Infinity = float.PositiveInfinity;
         public static float Clamp(float value, float min, float max) => Math.Max(min, Math.Min(max, value));
+        public static float Max(float a, float b) => Math.Max(a, b);
     }
 
     public static class Random

@@ -135,6 +135,14 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
         public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
 
+        // The message goes to this object's scripts and then to those of each parent in turn.
+        public void SendMessageUpwards(string methodName, object value = null)
+        {
+            bool received = false;
+            for (var t = transform; t != null; t = t.parent) received |= t.gameObject.Call(methodName, value);
+            if (!received) Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
+        }
+
         internal virtual Component Clone()
         {
             var c = (Component)MemberwiseClone();

@@ -129,7 +129,7 @@ public class JobTests
         Run("wait 0.2", "move CameraPivot 0 2.25 0", "hold 940 608 0.02");
         Assert.Equal(2, Count("Explosion(Clone)"));
         Assert.DoesNotContain("I m Body1", printed.ToString());
-        Assert.DoesNotContain(All<EnemyAI>(), e => e.isDestroy);
+        Assert.Contains("I m Head", printed.ToString());
     }
 
     [Fact]
@@ -219,6 +219,7 @@ public class JobTests
         enemies[0].SendMessage("EnemyHeadShot");
         Assert.True(enemies[0].isDestroy);
         Assert.True(enemies[0].animation["MG_Die_on_belt"].enabled);
+        Assert.Equal(1, StartWaves.EnemiesCounter);
         StartWaves.EnemiesCounter = 0;
         for (int i = 0; i < 3; i++) enemies[1].SendMessage("EnemyBodyShot");
         Assert.True(enemies[1].isDestroy);
@@ -241,6 +242,10 @@ public class JobTests
         Assert.Equal(0, Time.timeScale);
         Assert.NotNull(GameObject.Find("GameComplete"));
         Assert.Equal(1, PlayerPrefs.GetInt("unlockedLevels"));
+        // The game-over coroutine starts once, not again on each frame after the win.
+        PlayerPrefs.SetInt("GameOverAd", 0);
+        Run("wait 0.1");
+        Assert.Equal(0, PlayerPrefs.GetInt("GameOverAd"));
     }
 
     [Fact]
@@ -293,9 +298,9 @@ public class JobTests
         Run("drag 500 300 50 0 20", "drag 500 300 0 -50 20");
         Assert.Equal((89.9f, 315.1f), (MathF.Round(pivot.eulerAngles.y, 1), MathF.Round(pivot.eulerAngles.x, 1)));
         Run("drag 500 300 0 10 1");
-        Assert.Equal(317.1f, pivot.eulerAngles.x, 1);
+        Assert.Equal(316.1f, pivot.eulerAngles.x, 1);
         Run("drag 940 600 -1 10 5", "drag 100 700 1 10 5", "key P", "drag 500 300 0 10 5");
-        Assert.Equal(317.1f, pivot.eulerAngles.x, 1);
+        Assert.Equal(316.1f, pivot.eulerAngles.x, 1);
     }
 
     [Fact]
@@ -305,7 +310,7 @@ public class JobTests
         var look = GameObject.Find("CameraPivot").GetComponent<TouchLook>();
         look.invertX = look.invertY = true;
         Run("drag 500 300 10 10 1");
-        Assert.Equal((358f, 358f), (MathF.Round(look.transform.eulerAngles.y, 1), MathF.Round(look.transform.eulerAngles.x, 1)));
+        Assert.Equal((359f, 359f), (MathF.Round(look.transform.eulerAngles.y, 1), MathF.Round(look.transform.eulerAngles.x, 1)));
     }
 
     [Fact]
