@@ -266,8 +266,3 @@ namespace UnityEngine
         public void Rotate(float xAngle, float yAngle, float zAngle) => localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle);
     }
 }
-
-// Four scripts only name these in using; a type makes each namespace exist in the assembly.
-namespace Boo.Lang.Runtime { static class Namespace { } }
-
-namespace UnityScript.Lang { static class Namespace { } }
