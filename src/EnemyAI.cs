@@ -43,7 +43,7 @@ public class EnemyAI : MonoBehaviour
     public void Start()
     {
         isDestroy = false;
-        indexes = (UnityEngine.Random.Range(0, 4));
+        indexes = UnityEngine.Random.Range(0, 4);
 
     }
 
@@ -139,7 +139,7 @@ public class EnemyAI : MonoBehaviour
                 if (Time.time > next)
                 {
                     IsFiring = true;
-                    indexes = (UnityEngine.Random.Range(0, 4));
+                    indexes = UnityEngine.Random.Range(0, 4);
                     next = Time.time + current;
                     animation.Play("MRG_Run");
                 }

@@ -267,8 +267,8 @@ public class PlayerController_Script : MonoBehaviour {
     {
         // This scales the fixed 1024x768 layout to the screen. At 2048x1536 the scale is 2, so the
         // bar appears at (30, 200) and is 600 wide.
-        scale.x = (float)Screen.width / originalWidth;
-        scale.y = (float)Screen.height / originalHeight;
+        scale.x = Screen.width / originalWidth;
+        scale.y = Screen.height / originalHeight;
         scale.z = 1;
         var svMat = GUI.matrix; // save current matrix
         // substitute matrix - only scale is altered from standard

@@ -67,25 +67,25 @@ public class settingSoundVolumeController_Script : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		// At 2048x1536 the scale is 2 by 2, so the fixed rects below stretch to fill the screen.
-		this.scale.x = (float)Screen.width / this.originalWidth;
-		this.scale.y = (float)Screen.height / this.originalHeight;
-		this.scale.z = (float)1;
+		this.scale.x = Screen.width / this.originalWidth;
+		this.scale.y = Screen.height / this.originalHeight;
+		this.scale.z = 1;
 		// Kept so it can be restored at the end and GUI drawn afterwards is not scaled.
 		Matrix4x4 matrix = GUI.matrix;
 		GUI.skin = this.skin;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);
-		((GUIStyle)GUI.skin.label).fontSize = 30;
-		GUI.Box(new Rect((float)0, (float)0, (float)1024, (float)768), "FinishLine", this.bgLayerStyle);
-		if (GUI.Button(new Rect((float)95, (float)670, (float)200, (float)100), "Plus Button", this.backButtonStyle))
+		GUI.skin.label.fontSize = 30;
+		GUI.Box(new Rect(0, 0, 1024, 768), "FinishLine", this.bgLayerStyle);
+		if (GUI.Button(new Rect(95, 670, 200, 100), "Plus Button", this.backButtonStyle))
 		{
 			this.startUpSoundController.SendMessage("playButtonSound");
 			Application.LoadLevel("MenuScene");
 		}
 		// The background is drawn first at the full 300 width, so the filled bar covers it from
 		// the left.
-		GUI.DrawTexture(new Rect((float)390, (float)360, (float)300, (float)27), this.progressBarBGTexture);
-		GUI.DrawTexture(new Rect((float)390, (float)360, (float)this.progressBarWidth_Sound, (float)27), this.progressBarTexture);
-		if (GUI.Button(new Rect((float)720, (float)340, (float)50, (float)66), "Plus Button", this.plusButtonStyle))
+		GUI.DrawTexture(new Rect(390, 360, 300, 27), this.progressBarBGTexture);
+		GUI.DrawTexture(new Rect(390, 360, this.progressBarWidth_Sound, 27), this.progressBarTexture);
+		if (GUI.Button(new Rect(720, 340, 50, 66), "Plus Button", this.plusButtonStyle))
 		{
 			this.startUpSoundController.SendMessage("playButtonSound");
 			this.soundProgressInc();
@@ -93,31 +93,31 @@ public class settingSoundVolumeController_Script : MonoBehaviour
 			PlayerPrefs.SetInt("progressBarWidth_Sound", this.progressBarWidth_Sound);
 			this.startUpSoundController.SendMessage("soundVolumeInc");
 		}
-		if (GUI.Button(new Rect((float)320, (float)340, (float)50, (float)66), "Plus Button", this.minusButtonStyle))
+		if (GUI.Button(new Rect(320, 340, 50, 66), "Plus Button", this.minusButtonStyle))
 		{
 			this.startUpSoundController.SendMessage("playButtonSound");
 			this.soundProgressDec();
 			PlayerPrefs.SetInt("progressBarWidth_Sound", this.progressBarWidth_Sound);
 			this.startUpSoundController.SendMessage("soundVolumeDec");
 		}
-		GUI.DrawTexture(new Rect((float)390, (float)520, (float)300, (float)27), this.progressBarBGTexture);
-		GUI.DrawTexture(new Rect((float)390, (float)520, (float)this.progressBarWidth_FX, (float)27), this.progressBarTexture);
-		if (GUI.Button(new Rect((float)720, (float)500, (float)50, (float)66), "Plus Button", this.plusButtonStyle))
+		GUI.DrawTexture(new Rect(390, 520, 300, 27), this.progressBarBGTexture);
+		GUI.DrawTexture(new Rect(390, 520, this.progressBarWidth_FX, 27), this.progressBarTexture);
+		if (GUI.Button(new Rect(720, 500, 50, 66), "Plus Button", this.plusButtonStyle))
 		{
 			this.startUpSoundController.SendMessage("playButtonSound");
 			this.FXProgressInc();
 			PlayerPrefs.SetInt("progressBarWidth_FX", this.progressBarWidth_FX);
 			this.startUpSoundController.SendMessage("FXVolumeInc");
 		}
-		if (GUI.Button(new Rect((float)320, (float)500, (float)50, (float)66), "Plus Button", this.minusButtonStyle))
+		if (GUI.Button(new Rect(320, 500, 50, 66), "Plus Button", this.minusButtonStyle))
 		{
 			this.startUpSoundController.SendMessage("playButtonSound");
 			this.FXProgressDec();
 			PlayerPrefs.SetInt("progressBarWidth_FX", this.progressBarWidth_FX);
 			this.startUpSoundController.SendMessage("FXVolumeDec");
 		}
-		GUI.Label(new Rect((float)500, (float)300, (float)200, (float)200), "MUSIC", this.musicLabelStyle);
-		GUI.Label(new Rect((float)440, (float)460, (float)200, (float)200), "SOUNDS FX", this.musicLabelStyle);
+		GUI.Label(new Rect(500, 300, 200, 200), "MUSIC", this.musicLabelStyle);
+		GUI.Label(new Rect(440, 460, 200, 200), "SOUNDS FX", this.musicLabelStyle);
 		GUI.matrix = matrix;
 	}
 
