@@ -71,7 +71,7 @@ public class PlayerController_Script : MonoBehaviour {
         ifFiring = false;
         isMoving = false;
 
-        currentMagzine_bulletsCount = 30;
+        currentMagzine_bulletsCount = maxBulletsPerMagzine;
         totalBullets = 90;
         
 	}
@@ -293,7 +293,7 @@ public class PlayerController_Script : MonoBehaviour {
 
         if (other.tag == "bulletsKit")
         {
-            currentMagzine_bulletsCount = 30;
+            currentMagzine_bulletsCount = maxBulletsPerMagzine;
             totalBullets = 90;
         }
     }

@@ -75,7 +75,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour
 		GUI.skin = this.skin;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);
 		GUI.skin.label.fontSize = 30;
-		GUI.Box(new Rect(0, 0, 1024, 768), "FinishLine", this.bgLayerStyle);
+		GUI.Box(new Rect(0, 0, this.originalWidth, this.originalHeight), "FinishLine", this.bgLayerStyle);
 		if (GUI.Button(new Rect(95, 670, 200, 100), "Plus Button", this.backButtonStyle))
 		{
 			this.startUpSoundController.SendMessage("playButtonSound");
