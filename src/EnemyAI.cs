@@ -6,11 +6,11 @@ public class EnemyAI : MonoBehaviour
 
     private bool IsFiring;
 
-    private float next;
-    private float current;
+    private float nextMove;
+    private float moveRate;
 
     private float nextFire;
-    private float currentFire;
+    private float fireRate;
 
     public float rotation;
     public Transform[] target;
@@ -29,11 +29,11 @@ public class EnemyAI : MonoBehaviour
 
     public EnemyAI()
     {
-        next = 0.01f;
-        current = 15.0f;
+        nextMove = 0.01f;
+        moveRate = 15.0f;
 
         nextFire = 0.01f;
-        currentFire = 0.05f;
+        fireRate = 0.05f;
 
         rotation = 8;
         bulletHits = 3;
@@ -117,11 +117,11 @@ public class EnemyAI : MonoBehaviour
                 if (Time.time > nextFire)
                 {
                     other.enemyMuzzulFlash = true;
-                    // With currentFire at 0.05 an enemy can fire about twenty raycasts a second,
+                    // With fireRate at 0.05 an enemy can fire about twenty raycasts a second,
                     // each taking playerHealthDecreaseValue from the bar.
-                    nextFire = Time.time + currentFire;
-                    Vector3 fwd = new Vector3(gameObject.transform.position.x, 1.2f, gameObject.transform.position.z);
-                    if (Physics.Raycast(fwd, gameObject.transform.forward, out hit, Mathf.Infinity))
+                    nextFire = Time.time + fireRate;
+                    Vector3 rayOrigin = new Vector3(gameObject.transform.position.x, 1.2f, gameObject.transform.position.z);
+                    if (Physics.Raycast(rayOrigin, gameObject.transform.forward, out hit, Mathf.Infinity))
                     {
                         if (hit.transform.tag == "Player")
                         {
@@ -132,15 +132,15 @@ public class EnemyAI : MonoBehaviour
                                 PlayerController.playerHealtBarWidht = PlayerController.playerHealtBarWidht - playerHealthDecreaseValue;
                             }
                         }
-                        Debug.DrawLine(fwd, hit.point, Color.red);
+                        Debug.DrawLine(rayOrigin, hit.point, Color.red);
                     }
                 }
                 // Every 15 seconds the enemy picks a new target point and runs again.
-                if (Time.time > next)
+                if (Time.time > nextMove)
                 {
                     IsFiring = true;
                     indexes = UnityEngine.Random.Range(0, 4);
-                    next = Time.time + current;
+                    nextMove = Time.time + moveRate;
                     animation.Play("MRG_Run");
                 }
                 if (animation["Fire_standing"].enabled == false)

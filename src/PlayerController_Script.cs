@@ -37,7 +37,7 @@ public class PlayerController_Script : MonoBehaviour {
     private RaycastHit hit;
     private bool displayHitPrefab = false;
     public bool isReloading = false;
-    private bool ifFiring = false;
+    private bool isFiring = false;
     public bool isMoving = false;
     private float nextFire = 0.01f;
     private float fireRate = 0.2f;         //bigger the value slower the fireRate 
@@ -68,7 +68,7 @@ public class PlayerController_Script : MonoBehaviour {
     {
         displayHitPrefab = false;
         isReloading = false;
-        ifFiring = false;
+        isFiring = false;
         isMoving = false;
 
         currentMagzine_bulletsCount = maxBulletsPerMagzine;
@@ -123,7 +123,7 @@ public class PlayerController_Script : MonoBehaviour {
         // frame's aim.
         if (Physics.Raycast(Camera.main.transform.position, Camera.main.transform.forward, out hit, Mathf.Infinity))
         {
-            Vector3 heat = hit.point;
+            Vector3 hitPoint = hit.point;
             Quaternion rot = Quaternion.FromToRotation(Vector3.up, hit.normal);
 
             if (displayHitPrefab)
@@ -132,30 +132,30 @@ public class PlayerController_Script : MonoBehaviour {
                 {
                     // The effect is parented to the hit object so it follows that object when it
                     // moves.
-                    GameObject metalObj = Instantiate(metalPrefab, heat, rot) as GameObject;
+                    GameObject metalObj = Instantiate(metalPrefab, hitPoint, rot) as GameObject;
 
                     metalObj.transform.parent = hit.transform;
                 }
 
                 if (hit.transform.tag == "Ground")
                 {
-                    GameObject groundObj = Instantiate(groundPrefab, heat, rot) as GameObject;
+                    GameObject groundObj = Instantiate(groundPrefab, hitPoint, rot) as GameObject;
 
                     groundObj.transform.parent = hit.transform;
                 }
 
                 if (hit.transform.tag == "Glass")
                 {
-                    GameObject glassObj = Instantiate(glassPrefab, heat, rot) as GameObject;
+                    GameObject glassObj = Instantiate(glassPrefab, hitPoint, rot) as GameObject;
 
                     glassObj.transform.parent = hit.transform;
                 }
 
                     if (hit.transform.tag == "enemy_bodyCollider")
                     {
-                        GameObject glassObj = Instantiate(enemyPrefab, heat, rot) as GameObject;
+                        GameObject enemyObj = Instantiate(enemyPrefab, hitPoint, rot) as GameObject;
 
-                        glassObj.transform.parent = hit.transform;
+                        enemyObj.transform.parent = hit.transform;
 
                         // SendMessage with default options logs an error if nothing on the hit
                         // object has this method.
@@ -164,9 +164,9 @@ public class PlayerController_Script : MonoBehaviour {
 
                     if (hit.transform.tag == "enemy_headColldier")
                     {
-                        GameObject glassObj = Instantiate(enemyPrefab, heat, rot) as GameObject;
+                        GameObject enemyObj = Instantiate(enemyPrefab, hitPoint, rot) as GameObject;
 
-                        glassObj.transform.parent = hit.transform;
+                        enemyObj.transform.parent = hit.transform;
 
                         hit.transform.gameObject.SendMessage("IncreaseEnemyHeadHealthCounter");
                     }

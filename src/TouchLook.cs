@@ -16,7 +16,7 @@ public class TouchLook : MonoBehaviour {
     public GUITexture disable_Touchlook_Rect;
 
     Vector2 delta;
-    float rotationZ;
+    float rotationY;
     float rotationX;
 
 	// Use this for initialization
@@ -46,15 +46,15 @@ public class TouchLook : MonoBehaviour {
                         delta = touch.deltaPosition;
                         // The step is the finger's per-frame movement times sensitivity and frame
                         // time. By default pitch is negated, so dragging up tilts the view up.
-                        rotationZ = delta.x * sensitivityX * Time.deltaTime;
+                        rotationY = delta.x * sensitivityX * Time.deltaTime;
 
-                        rotationZ = (invertX == false) ? rotationZ * 1 : rotationZ * -1;
+                        rotationY = (invertX == false) ? rotationY * 1 : rotationY * -1;
                         rotationX = delta.y * sensitivityY * Time.deltaTime;
 
                         rotationX = (invertY == false) ? rotationX * -1 : rotationX;
                         //this is used to make the player move in the X-Axis properly from 0-90
                         if ((transform.eulerAngles.y <= 90) || (transform.eulerAngles.y >= 270))
-                            transform.localEulerAngles += new Vector3(0, rotationZ, 0);
+                            transform.localEulerAngles += new Vector3(0, rotationY, 0);
 
                         // eulerAngles comes back in 0..360, so -10 degrees reads as 350. Yaw that
                         // passes 90 is set to 89.9, and yaw between 180 and 270 is set to 270.1.
