@@ -151,9 +151,6 @@ public class PlayerController : MonoBehaviour
             animationTarget.Play("Fire_standing");
             if (Physics.Raycast(Camera.main.transform.position, Camera.main.transform.forward, out hit, Mathf.Infinity))
             {
-                Vector3 raycastHitPostion = hit.point;
-                Quaternion newQuaternion = Quaternion.FromToRotation(Vector3.up, hit.normal);
-
                 // The head collider sits below the enemy's object, so the head shot is sent upwards.
                 if (hit.transform.tag == "EnemyHead")
                 {
@@ -164,7 +161,7 @@ public class PlayerController : MonoBehaviour
 
                 if (hit.transform.tag == "Ground")
                 {
-                    GameObject bullet_hole_GameObject = Instantiate(groundPrefab, raycastHitPostion, newQuaternion) as GameObject;
+                    GameObject bullet_hole_GameObject = Instantiate(groundPrefab, hit.point, Quaternion.FromToRotation(Vector3.up, hit.normal)) as GameObject;
                     // Parenting the hole to the hit object makes it move and vanish with it.
                     bullet_hole_GameObject.transform.parent = hit.transform;
                 }
