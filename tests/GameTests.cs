@@ -7,13 +7,13 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of shared/JOBS.md, through the example's scenes and typed commands, then the rules
-// those jobs rest on. Top-left pixels: fire 940 608, zoom 790 618, reload 930 458, pause 982 42.
-public class JobTests
+// One test for each thing the game does, through the example's scenes and typed commands, then the
+// rules those rest on. Top-left pixels: fire 940 608, zoom 790 618, reload 930 458, pause 982 42.
+public class GameTests
 {
     readonly StringWriter printed = new StringWriter();
 
-    public JobTests()
+    public GameTests()
     {
         Console.SetOut(printed);
         // A new run of the game: the scripts' statics as they start.
