@@ -87,7 +87,7 @@ public class StartWaves : MonoBehaviour {
 
                 if (WavesCounter < 1)
                 {
-                    Instantiate(wave01_prefab, new Vector3(0, 0, 0), Quaternion.identity);
+                    Instantiate(wave01_prefab, Vector3.zero, Quaternion.identity);
 					EnemiesCounter=enemyCounted;
 					enemyFinished = true;
                 }
@@ -103,17 +103,17 @@ public class StartWaves : MonoBehaviour {
                 }
                 else if (WavesCounter <= 3)
                 {
-                    Instantiate(wave03_prefab, new Vector3(0, 0, 0), Quaternion.identity);
+                    Instantiate(wave03_prefab, Vector3.zero, Quaternion.identity);
                     EnemiesCounter = 5;
                 }
                 else if (WavesCounter <= 4)
                 {
-                    Instantiate(wave04_prefab, new Vector3(0, 0, 0), Quaternion.identity);
+                    Instantiate(wave04_prefab, Vector3.zero, Quaternion.identity);
                     EnemiesCounter = 6;
                 }
                 else if (WavesCounter <= 5)
                 {
-                    Instantiate(wave05_prefab, new Vector3(0, 0, 0), Quaternion.identity);
+                    Instantiate(wave05_prefab, Vector3.zero, Quaternion.identity);
                     EnemiesCounter = 8;
                 }
 
